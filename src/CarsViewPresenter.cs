@@ -474,7 +474,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         }
         else if (time.Day > PlayerManager.Instance.player.Day)
         {
-            int h1 = 24 - time.Hour;
+            int h1 = 24 - PlayerManager.Instance.player.Hour;
             int h2 = time.Hour;
             if (h1 + h2 > 24)
             {

@@ -124,7 +124,7 @@ public class MapView : ViewMono
     //地图源图片
     RectTransform imgMaps;
 
-    private Vector3 v;
+    private Vector3 v = new Vector3(1, 1, 1);
 
     /// <summary>
     /// 设置地图源图片位置信息
