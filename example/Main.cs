@@ -6,13 +6,13 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// Starts the menu scene and plays the player's part from typed commands: taps, drags and time.
+/// Starts the menu scene and plays the player's part from typed commands (see README.md).
 /// </summary>
 public static class Host
 {
     public static void Main()
     {
-        Console.WriteLine("commands: click NAME, tap NAME, drag DX DY, wait S, over WIN TIMEOVER SCORE COINS DIS MISS SPEED MISSCOINS DISCOINS SPEEDCOINS AWARD, show, quit");
+        Console.WriteLine("commands: click NAME, tap NAME, drag DX DY, wait S, over ..., show, quit");
         Scene.Build();
         string line;
         while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
@@ -25,18 +25,14 @@ public static class Host
         switch (words.Length == 0 ? "" : words[0])
         {
             case "click":
-                Button button = Topmost<Button>(words[1], b => b.interactable);
+                Button button = Topmost<Button>(words[1]);
                 if (button == null)
                     Console.WriteLine("no button " + words[1] + " to click");
                 else
                     button.onClick.Invoke();
                 break;
             case "tap":
-                EventTriggerListener listener = Topmost<EventTriggerListener>(words[1], l => true);
-                if (listener == null)
-                    Console.WriteLine("nothing named " + words[1] + " to tap");
-                else
-                    listener.OnPointerClick(new PointerEventData());
+                Topmost<EventTriggerListener>(words[1]).OnPointerClick(new PointerEventData());
                 break;
             case "drag":
                 // What the map's EventTrigger does: a press at (0, 0), then a drag to (DX, DY).
@@ -64,15 +60,11 @@ public static class Host
         }
     }
 
-    // An object scaled to 0 can't be seen or tapped.
-    static bool Seen(Component c)
+    // The topmost shown object of that name; one scaled to 0 can't be seen or tapped.
+    static T Topmost<T>(string name) where T : Component
     {
-        return c.transform.localScale.x != 0;
-    }
-
-    static T Topmost<T>(string name, Func<T, bool> usable) where T : Component
-    {
-        return Scene.Root.GetComponentsInChildren<T>(false).LastOrDefault(c => c.gameObject.name == name && Seen(c) && usable(c));
+        return Scene.Root.GetComponentsInChildren<T>(false).LastOrDefault(c => c.gameObject.name == name
+            && c.transform.localScale.x != 0 && (c as Button)?.interactable != false);
     }
 
     static void Show()
@@ -80,20 +72,14 @@ public static class Host
         foreach (ViewMono view in Scene.Root.GetComponentsInChildren<ViewMono>(false))
         {
             Console.WriteLine(view.gameObject.name);
-            foreach (Component c in view.gameObject.GetComponentsInChildren<Component>(false).Where(Seen))
+            foreach (Component c in view.gameObject.GetComponentsInChildren<Component>(false).Where(c => c.transform.localScale.x != 0))
             {
-                switch (c)
-                {
-                    case Text text:
-                        Console.WriteLine("  txt " + c.gameObject.name + " " + text.text);
-                        break;
-                    case Button button:
-                        Console.WriteLine("  btn " + c.gameObject.name + (button.interactable ? "" : " shut"));
-                        break;
-                    case Image image:
-                        Console.WriteLine("  img " + c.gameObject.name + (image.sprite == null ? "" : " " + image.sprite.name));
-                        break;
-                }
+                if (c is Text)
+                    Console.WriteLine("  txt " + c.gameObject.name + " " + ((Text)c).text);
+                if (c is Button)
+                    Console.WriteLine("  btn " + c.gameObject.name + (((Button)c).interactable ? "" : " shut"));
+                if (c is Image)
+                    Console.WriteLine("  img " + c.gameObject.name + " " + ((Image)c).sprite?.name);
             }
             CarsView cars = view as CarsView;
             if (cars != null && cars.CurrCarObj.activeInHierarchy)

@@ -11,15 +11,8 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        public static void Initialize(string gameId)
-        {
-            Debug.Log("Advertisement.Initialize " + gameId);
-        }
-
-        public static void Show()
-        {
-            Debug.Log("Advertisement.Show");
-        }
+        public static void Initialize(string gameId) => Debug.Log("Advertisement.Initialize " + gameId);
+        public static void Show() => Debug.Log("Advertisement.Show");
 
         public static void Show(string placementId, ShowOptions options)
         {

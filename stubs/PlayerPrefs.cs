@@ -11,56 +11,36 @@ namespace PreviewLabs
     public static class PlayerPrefs
     {
         static Dictionary<string, string> values;
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
 
-        static string FilePath
+        static string Get(string key)
         {
-            get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); }
-        }
-
-        static Dictionary<string, string> Values
-        {
-            get
-            {
-                if (values == null)
-                {
-                    values = new Dictionary<string, string>();
-                    if (File.Exists(FilePath))
-                        foreach (string line in File.ReadAllLines(FilePath))
-                            values[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
-                }
-                return values;
-            }
+            if (values == null)
+                values = File.Exists(FilePath) ? File.ReadLines(FilePath).Select(line => line.Split('=', 2)).ToDictionary(kv => kv[0], kv => kv[1])
+                    : new Dictionary<string, string>();
+            string value;
+            return values.TryGetValue(key, out value) ? value : null;
         }
 
         static void Set(string key, string value)
         {
-            Values[key] = value;
-            File.WriteAllLines(FilePath, values.Select(pair => pair.Key + "=" + pair.Value));
+            Get(key);
+            values[key] = value;
+            File.WriteAllLines(FilePath, values.Select(kv => kv.Key + "=" + kv.Value));
         }
 
-        public static int GetInt(string key, int defaultValue)
-        {
-            string value;
-            return Values.TryGetValue(key, out value) ? int.Parse(value) : defaultValue;
-        }
-
-        public static void SetInt(string key, int value)
-        {
-            Set(key, value.ToString());
-        }
+        public static int GetInt(string key, int defaultValue) => Get(key) == null ? defaultValue : int.Parse(Get(key));
+        public static void SetInt(string key, int value) => Set(key, value.ToString());
 
         public static Color GetColor(string key, Color defaultValue)
         {
-            string value;
-            if (!Values.TryGetValue(key, out value))
+            if (Get(key) == null)
                 return defaultValue;
-            float[] c = value.Split(',').Select(part => float.Parse(part, CultureInfo.InvariantCulture)).ToArray();
+            float[] c = Get(key).Split(',').Select(part => float.Parse(part, CultureInfo.InvariantCulture)).ToArray();
             return new Color(c[0], c[1], c[2], c[3]);
         }
 
-        public static void SetColor(string key, Color value)
-        {
+        public static void SetColor(string key, Color value) =>
             Set(key, string.Join(",", new[] { value.r, value.g, value.b, value.a }.Select(part => part.ToString("R", CultureInfo.InvariantCulture))));
-        }
     }
 }

@@ -1,7 +1,5 @@
 // Stand-in for Unity's UI, event and scene modules (UnityEngine.UI, UnityEngine.EventSystems,
 // UnityEngine.SceneManagement): only the members this game calls.
-using System.Collections.Generic;
-
 namespace UnityEngine.UI
 {
     public class Image : Component
@@ -22,18 +20,9 @@ namespace UnityEngine.UI
 
         public class ButtonClickedEvent
         {
-            List<System.Action> listeners = new List<System.Action>();
-
-            public void AddListener(System.Action listener)
-            {
-                listeners.Add(listener);
-            }
-
-            public void Invoke()
-            {
-                foreach (System.Action listener in listeners)
-                    listener();
-            }
+            System.Action listeners = () => { };
+            public void AddListener(System.Action listener) => listeners += listener;
+            public void Invoke() => listeners();
         }
     }
 }
@@ -61,14 +50,7 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        public static void LoadScene(string sceneName)
-        {
-            Debug.Log("LoadScene " + sceneName);
-        }
-
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            Debug.Log("LoadScene " + sceneBuildIndex);
-        }
+        public static void LoadScene(string sceneName) => Debug.Log("LoadScene " + sceneName);
+        public static void LoadScene(int sceneBuildIndex) => Debug.Log("LoadScene " + sceneBuildIndex);
     }
 }

@@ -23,43 +23,27 @@ namespace UnityEngine
             transform = AddComponent<RectTransform>();
         }
 
-        public bool activeInHierarchy
-        {
-            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-        }
+        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-        public void SetActive(bool value)
-        {
-            activeSelf = value;
-        }
+        public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T();
-            component.gameObject = this;
+            T component = new T { gameObject = this };
             components.Add(component);
             Engine.Added(component);
             return component;
         }
 
-        public T GetComponent<T>() where T : class
-        {
-            foreach (Component component in components)
-                if (component is T)
-                    return component as T;
-            return null;
-        }
+        public T GetComponent<T>() where T : class => components.Find(c => c is T) as T;
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
         {
             List<T> found = new List<T>();
             if (includeInactive || activeInHierarchy)
             {
-                foreach (Component component in components)
-                    if (component is T)
-                        found.Add(component as T);
-                foreach (Transform child in transform.children)
-                    found.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));
+                components.ForEach(c => { if (c is T) found.Add(c as T); });
+                transform.children.ForEach(child => found.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive)));
             }
             return found.ToArray();
         }
@@ -68,16 +52,8 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject;
-
-        public Transform transform
-        {
-            get { return gameObject.transform; }
-        }
-
-        public T GetComponent<T>() where T : class
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public Transform transform => gameObject.transform;
+        public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
     }
 
     public class Transform : Component
@@ -89,8 +65,8 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return parent == null ? localPosition : parent.position + localPosition; }
-            set { localPosition = parent == null ? value : value - parent.position; }
+            get => parent == null ? localPosition : parent.position + localPosition;
+            set => localPosition = parent == null ? value : value - parent.position;
         }
 
         public void SetParent(Transform newParent)
@@ -106,15 +82,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        public void Invoke(string methodName, float time)
-        {
-            Engine.Schedule(time, () => Engine.Call(this, methodName));
-        }
-
-        public void StartCoroutine(IEnumerator routine)
-        {
-            Engine.Step(routine);
-        }
+        public void Invoke(string methodName, float time) => Engine.Schedule(time, () => Engine.Call(this, methodName));
+        public void StartCoroutine(IEnumerator routine) => Engine.Step(routine);
     }
 
     public struct Vector3
@@ -128,20 +97,9 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 operator +(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-        }
-
-        public static Vector3 operator -(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-        }
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
     }
 
     public struct Color
@@ -156,30 +114,15 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public static Color white
-        {
-            get { return new Color(1, 1, 1, 1); }
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
+        public static Color white => new Color(1, 1, 1, 1);
+        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
     }
 
     public class Material : Object
     {
         Dictionary<string, Color> colors = new Dictionary<string, Color>();
-
-        public void SetColor(string property, Color color)
-        {
-            colors[property] = color;
-        }
-
-        public Color GetColor(string property)
-        {
-            return colors[property];
-        }
+        public void SetColor(string property, Color color) => colors[property] = color;
+        public Color GetColor(string property) => colors[property];
     }
 
     public class Sprite : Object
@@ -195,27 +138,14 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool loop;
-
-        public void Play()
-        {
-            Debug.Log("play " + clip.name);
-        }
-
-        public void PlayOneShot(AudioClip oneShot)
-        {
-            Debug.Log("play " + oneShot.name);
-        }
+        public void Play() => Debug.Log("play " + clip.name);
+        public void PlayOneShot(AudioClip oneShot) => Debug.Log("play " + oneShot.name);
     }
 
     public static class Resources
     {
         // The art and sounds are not in this repository: each load gives a blank asset named by its path.
-        public static T Load<T>(string path) where T : Object, new()
-        {
-            T asset = new T();
-            asset.name = path;
-            return asset;
-        }
+        public static T Load<T>(string path) where T : Object, new() => new T { name = path };
     }
 
     public static class Time
@@ -228,16 +158,8 @@ namespace UnityEngine
     {
         public static string identifier = "";
         public static string persistentDataPath = "";
-
-        public static void OpenURL(string url)
-        {
-            Debug.Log("OpenURL " + url);
-        }
-
-        public static void Quit()
-        {
-            Debug.Log("Quit");
-        }
+        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+        public static void Quit() => Debug.Log("Quit");
     }
 
     public static class Social
@@ -254,35 +176,20 @@ namespace UnityEngine
             callback(true);
         }
 
-        public static void ShowLeaderboardUI()
-        {
-            Debug.Log("ShowLeaderboardUI");
-        }
-
-        public static void ShowAchievementsUI()
-        {
-            Debug.Log("ShowAchievementsUI");
-        }
+        public static void ShowLeaderboardUI() => Debug.Log("ShowLeaderboardUI");
+        public static void ShowAchievementsUI() => Debug.Log("ShowAchievementsUI");
     }
 
     public static class Random
     {
         static System.Random random = new System.Random();
-
-        public static int Range(int min, int max)
-        {
-            return random.Next(min, max);
-        }
+        public static int Range(int min, int max) => random.Next(min, max);
     }
 
     public class WaitForSeconds
     {
         public float seconds;
-
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
+        public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
     public class HideInInspectorAttribute : System.Attribute
@@ -291,9 +198,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            System.Console.WriteLine(message);
-        }
+        public static void Log(object message) => System.Console.WriteLine(message);
     }
 }

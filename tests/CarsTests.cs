@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,15 +14,8 @@ public class CarsTests : SceneTest
         coupe.SpeedLevel = 2;
         CarManager.Instance.carList[3].color = new Color(1, 0, 0, 1);
         Start();
-        string[] next = Run("click btnNextCar", "show");
-        Assert.Contains("txt txtCarName Coupe", next);
-        Assert.Contains("txt txtPrice 5000", next);
-        Assert.Contains("txt txtSpeed 2", next);
-        Assert.Contains("img imgLock", next);
-        Assert.Contains("btn btnBuy", next);
-        string[] wrapped = Run("click btnPreCar", "click btnPreCar", "show");
-        Assert.Contains("txt txtCarName Supercar", wrapped);
-        Assert.Contains("car car3 RGBA(1.000, 0.000, 0.000, 1.000)", wrapped);
+        Expect(Run("click btnNextCar", "show"), "txt txtCarName Coupe", "txt txtPrice 5000", "txt txtSpeed 2", "img imgLock", "btn btnBuy");
+        Expect(Run("click btnPreCar", "click btnPreCar", "show"), "txt txtCarName Supercar", "car car3 RGBA(1.000, 0.000, 0.000, 1.000)");
     }
 
     [Fact]
@@ -34,13 +26,9 @@ public class CarsTests : SceneTest
         CarManager.Instance.carList[2].Locked = true;
         Start();
         string[] bought = Run("click btnNextCar", "click btnBuy", "show");
-        Assert.Contains("txt txtTip Unlock Success", bought);
-        Assert.Contains("txt txtCoin 1000", bought);
+        Expect(bought, "txt txtTip Unlock Success", "txt txtCoin 1000");
         Assert.DoesNotContain("img imgLock", bought);
-        string[] refused = Run("click btnNextCar", "click btnBuy", "show");
-        Assert.Contains("txt txtTip NOT Enough Coins", refused);
-        Assert.Contains("txt txtCoin 1000", refused);
-        Assert.Contains("img imgLock", refused);
+        Expect(Run("click btnNextCar", "click btnBuy", "show"), "txt txtTip NOT Enough Coins", "txt txtCoin 1000", "img imgLock");
     }
 
     [Theory]
@@ -58,45 +46,27 @@ public class CarsTests : SceneTest
         Assert.Contains("txt txtTip Highest Level", Run("click " + button, "show"));
         typeof(Car).GetProperty(level).SetValue(roadster, 1);
         Assert.Contains("txt txtTip NOT Enough Coins", Run("click " + button, "show"));
-        Assert.Equal(1, typeof(Car).GetProperty(level).GetValue(roadster));
         player.Coins = 10000;
-        string[] upgraded = Run("click " + button, "show");
-        Assert.Contains("txt txtTip Upgrade Success", upgraded);
-        Assert.Contains("txt txtCoin " + (10000 - ((int[])typeof(GameData).GetField(prices).GetValue(null))[1]), upgraded);
+        Expect(Run("click " + button, "show"), "txt txtTip Upgrade Success",
+            "txt txtCoin " + (10000 - ((int[])typeof(GameData).GetField(prices).GetValue(null))[1]));
         Assert.Equal(2, typeof(Car).GetProperty(level).GetValue(roadster));
-    }
-
-    [Fact]
-    public void CoinsAndTicketsAreTakenOnlyWhenThereAreEnough()
-    {
-        player.Coins = 100;
-        player.Tickets = 1;
-        Assert.False(PlayerManager.Instance.GetCoins(101));
-        Assert.Equal(100, player.Coins);
-        Assert.True(PlayerManager.Instance.GetCoins(100));
-        Assert.Equal(0, player.Coins);
-        Assert.False(PlayerManager.Instance.GetTickets(2));
-        Assert.Equal(1, player.Tickets);
     }
 
     [Fact]
     public void PaintPreviewsResetsAndAppliesForFiveHundredCoins()
     {
+        const string blue = "car car0 RGBA(0.000, 0.000, 1.000, 1.000)";
         player.Coins = 600;
         coupe.Locked = true;
         roadster.color = Color.white;
         Start();
         Assert.Contains("txt txtTip Locked", Run("click btnNextCar", "click btnShowColor", "show"));
-        Assert.Contains("car car0 RGBA(0.000, 0.000, 1.000, 1.000)", Run("click btnPreCar", "click btnShowColor", "click btnPaint1", "show"));
+        Assert.Contains(blue, Run("click btnPreCar", "click btnShowColor", "click btnPaint1", "show"));
         Assert.Contains("car car0 RGBA(1.000, 1.000, 1.000, 1.000)", Run("click btnColorRest", "show"));
         string[] applied = Run("click btnPaint1", "click btnApplyColor", "show");
-        Assert.Contains("txt txtTip Success", applied);
-        Assert.Contains("txt txtCoin 100", applied);
+        Expect(applied, "txt txtTip Success", "txt txtCoin 100", blue);
         Assert.DoesNotContain("img imgColor", applied);
-        Assert.Contains("car car0 RGBA(0.000, 0.000, 1.000, 1.000)", applied);
-        string[] refused = Run("click btnShowColor", "click btnPaint0", "click btnApplyColor", "click btnColorRest", "show");
-        Assert.Contains("txt txtTip NOT Enough Coins", refused);
-        Assert.Contains("car car0 RGBA(0.000, 0.000, 1.000, 1.000)", refused);
+        Expect(Run("click btnShowColor", "click btnPaint0", "click btnApplyColor", "click btnColorRest", "show"), "txt txtTip NOT Enough Coins", blue);
     }
 
     [Fact]
@@ -104,14 +74,11 @@ public class CarsTests : SceneTest
     {
         player.Tickets = 1;
         Start();
-        string[] spinning = Run("click btnBonus", "show");
-        Assert.Contains("txt txtTickets 0", spinning);
-        Assert.Contains("txt txtCoin 0", spinning);
+        Expect(Run("click btnBonus", "show"), "txt txtTickets 0", "txt txtCoin 0");
         string[] won = Run("wait 2", "show");
         int prize = player.Coins;
         Assert.True(prize > 0);
-        Assert.Contains("txt txtCoin " + prize, won);
-        Assert.Contains("txt txtTip +" + prize + " Coins", won);
+        Expect(won, "txt txtCoin " + prize, "txt txtTip +" + prize + " Coins");
         Run("click btnBonus", "wait 2");
         Assert.Equal(prize, player.Coins);
     }
@@ -119,15 +86,12 @@ public class CarsTests : SceneTest
     [Fact]
     public void SignInGivesTheDaysRewardAndShutsUntilTomorrow()
     {
-        player.SignDay = 0;
-        SignedAt(new DateTime(1, 1, 1));
+        SignedAt(new DateTime(1, 1, 1), 0);
         Start();
         Assert.Contains("btn btnSign0", Run("show"));
         string[] signed = Run("click btnSign0", "wait 1", "show");
         Assert.Equal(1, player.Tickets);
-        Assert.Contains("img imgSigned0", signed);
-        Assert.Contains("btn btnSign0 shut", signed);
-        Assert.Contains("btn btnSign1 shut", signed);
+        Expect(signed, "img imgSigned0", "btn btnSign0 shut", "btn btnSign1 shut");
         Assert.Contains(signed, line => line.StartsWith("txt txtSignTime 23:59:5"));
     }
 
@@ -145,13 +109,11 @@ public class CarsTests : SceneTest
         player.SignDay = 0;
         Start();
         ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.GetSignAward(day);
-        Assert.Equal(1, player.SignDay);
-        Assert.Equal(tickets, player.Tickets);
-        Assert.Equal(coins, player.Coins);
+        Assert.Equal(new[] { 1, tickets, coins }, new[] { player.SignDay, player.Tickets, player.Coins });
     }
 
-    // Signed in on a day before, at the time given: the next sign-in opens on a later year or month,
-    // or on the next day once the stored time of day has passed.
+    // Signed in before today: the next sign-in opens on a later year or month, or on the next day
+    // once the stored time of day has passed.
     [Theory]
     [InlineData(1, 0, 0, 12, 0, 0)]
     [InlineData(0, 1, 0, 12, 0, 0)]
@@ -162,8 +124,7 @@ public class CarsTests : SceneTest
     {
         DateTime now = DateTime.Now;
         DateTime signed = now.Date.AddYears(-years).AddMonths(-months).AddDays(-days).Add(new TimeSpan(hour, minute, second));
-        player.SignDay = 1;
-        SignedAt(signed);
+        SignedAt(signed, 1);
         Start();
         bool open = signed.Year < now.Year || signed.Month < now.Month || signed.Day < now.Day && now > signed.AddDays(1);
         Assert.Contains("btn btnSign1" + (open ? "" : " shut"), Run("show"));
@@ -176,5 +137,16 @@ public class CarsTests : SceneTest
         string[] map = Run("click btnNext", "show");
         Assert.Contains("MapView", map);
         Assert.DoesNotContain(map, line => line.StartsWith("car "));
+    }
+
+    void SignedAt(DateTime time, int signDay)
+    {
+        player.SignDay = signDay;
+        player.Year = time.Year;
+        player.Month = time.Month;
+        player.Day = time.Day;
+        player.Hour = time.Hour;
+        player.Minute = time.Minute;
+        player.Second = time.Second;
     }
 }

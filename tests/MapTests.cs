@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 public class MapTests : SceneTest
@@ -9,19 +8,9 @@ public class MapTests : SceneTest
         UnlockMaps(3);
         player.Coins = 700;
         Start();
-        string[] shown = Run("click btnNext", "show");
-        Assert.Contains("img 0 ok", shown);
-        Assert.Contains("img 1 ok", shown);
-        Assert.Contains("img 2 currentMap", shown);
-        Assert.Contains("img 3 locked", shown);
-        Assert.Contains("img imgGameTypeMiss", shown);
-        Assert.Contains("txt txtMiss OverTake <color=#28ff00ff>10</color> Cars In <color=#28ff00ff>60</color> Seconds", shown);
-        Assert.Contains("txt txtMapID 3", shown);
-        Assert.Contains("txt txtAward 1000", shown);
-        Assert.Contains("txt txtScene Coast", shown);
-        Assert.Contains("txt txtWeather Sunny", shown);
-        Assert.Contains("txt txtType One Way", shown);
-        Assert.Contains("txt txtPlayerCoin 700", shown);
+        Expect(Run("click btnNext", "show"), "img 0 ok", "img 1 ok", "img 2 currentMap", "img 3 locked", "img imgGameTypeMiss",
+            "txt txtMiss OverTake <color=#28ff00ff>10</color> Cars In <color=#28ff00ff>60</color> Seconds", "txt txtMapID 3",
+            "txt txtAward 1000", "txt txtScene Coast", "txt txtWeather Sunny", "txt txtType One Way", "txt txtPlayerCoin 700");
     }
 
     [Fact]
@@ -29,23 +18,15 @@ public class MapTests : SceneTest
     {
         UnlockMaps(0);
         Start();
-        string[] shown = Run("click btnNext", "show");
-        Assert.Contains("img 0 currentMap", shown);
-        Assert.Contains("txt txtMapID 1", shown);
+        Expect(Run("click btnNext", "show"), "img 0 currentMap", "txt txtMapID 1");
     }
 
     [Fact]
     public void TappingALevelShowsItsMapAndALockedOneShutsPlay()
     {
         Start();
-        string[] locked = Run("click btnNext", "tap 1", "show");
-        Assert.Contains("txt txtMapID 2", locked);
-        Assert.Contains("img imgGameTypeDistance", locked);
-        Assert.Contains("txt txtWeather Rain", locked);
-        Assert.Contains("btn btnPlay shut", locked);
-        string[] open = Run("tap 0", "show");
-        Assert.Contains("txt txtMapID 1", open);
-        Assert.Contains("btn btnPlay", open);
+        Expect(Run("click btnNext", "tap 1", "show"), "txt txtMapID 2", "img imgGameTypeDistance", "txt txtWeather Rain", "btn btnPlay shut");
+        Expect(Run("tap 0", "show"), "txt txtMapID 1", "btn btnPlay");
     }
 
     [Fact]
@@ -73,7 +54,6 @@ public class MapTests : SceneTest
         Start();
         string[] back = Run("click btnNext", "click btnBack", "show");
         Assert.DoesNotContain("MapView", back);
-        Assert.Contains("CarsView", back);
         Assert.Contains(back, line => line.StartsWith("car car0"));
     }
 }

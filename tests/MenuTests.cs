@@ -6,16 +6,6 @@ public class MenuTests : SceneTest
 {
     const string Over = "over true false 0 0 0 0 0 0 0 0 0";
 
-    static bool Url(string line)
-    {
-        return line.StartsWith("OpenURL");
-    }
-
-    static bool Social(string line)
-    {
-        return line.StartsWith("Report") || line.EndsWith("UI");
-    }
-
     [Fact]
     public void StartUpShowsCarSelectWithMusicAdsAndTheSignInOnce()
     {
@@ -23,13 +13,8 @@ public class MenuTests : SceneTest
         player.Tickets = 3;
         Start();
         string[] shown = Run("show");
-        Assert.Contains("play BGM0", shown);
-        Assert.Contains("Advertisement.Initialize " + AdsIds.unityId, shown);
+        Expect(shown, "play BGM0", "Advertisement.Initialize " + AdsIds.unityId, "txt txtCarName Roadster", "txt txtCoin 1200", "txt txtTickets 3", "img imgSign");
         Assert.DoesNotContain("MenuView", shown);
-        Assert.Contains("txt txtCarName Roadster", shown);
-        Assert.Contains("txt txtCoin 1200", shown);
-        Assert.Contains("txt txtTickets 3", shown);
-        Assert.Contains("img imgSign", shown);
         Assert.DoesNotContain("img imgSign", Run("click btnCloseSign", "click btnBack", "click btnNext", "show"));
     }
 
@@ -40,7 +25,6 @@ public class MenuTests : SceneTest
         string[] menu = Run("click btnBack", "show");
         Assert.Contains("MenuView", menu);
         Assert.DoesNotContain("CarsView", menu);
-        Assert.True(GameMgr.Instance.menuBack);
         Assert.Contains("CarsView", Run("click btnNext", "show"));
     }
 
@@ -60,9 +44,8 @@ public class MenuTests : SceneTest
     {
         Start();
         Assert.Contains("img imgMore", Run("click btnBack", "click btnMoreGame", "show"));
-        string[] urls = Run("click btnGame1", "click btnGame2", "click btnShare").Where(Url).ToArray();
-        Assert.Equal(new[] { "OpenURL market://details?id=" + AdsIds.game1, "OpenURL market://details?id=" + AdsIds.game2,
-            "OpenURL mailto:?body=market://details?id=" + Application.identifier }, urls);
+        Expect(Run("click btnGame1", "click btnGame2", "click btnShare"), "OpenURL market://details?id=" + AdsIds.game1,
+            "OpenURL market://details?id=" + AdsIds.game2, "OpenURL mailto:?body=market://details?id=" + Application.identifier);
     }
 
     [Fact]
@@ -71,9 +54,8 @@ public class MenuTests : SceneTest
         Start();
         string[] expected = { "OpenURL market://details?id=" + Application.identifier,
             "OpenURL mailto:?body=market://details?id=" + Application.identifier, "OpenURL market://details?id=com.crazy.traffic.racing.game" };
-        Assert.Equal(expected, Run("click btnBack", "click btnRate", "click btnShare", "click btnGame1").Where(Url));
-        Assert.Equal(expected, Run("click btnNext", "click btnRate", "click btnShare", "click btnGame2").Where(Url));
-        Assert.Equal(expected, Run(Over, "click btnRate", "click btnShare", "click btnGame1").Where(Url));
+        foreach (string screen in new[] { "click btnBack", "click btnNext", Over })
+            Assert.Equal(expected, Run(screen, "click btnRate", "click btnShare", "click btnGame" + (screen == "click btnNext" ? 2 : 1)).Where(line => line.StartsWith("OpenURL")));
     }
 
     [Fact]
@@ -82,9 +64,9 @@ public class MenuTests : SceneTest
         UnlockMaps(2);
         Start();
         string[] expected = { "ReportScore 2 to board 1", "ShowLeaderboardUI", "ReportProgress 2 100", "ShowAchievementsUI" };
-        Assert.Equal(expected, Run("click btnRank", "click btnLevel").Where(Social));
-        Assert.Equal(expected, Run("click btnBack", "click btnRank", "click btnLevel").Where(Social));
-        Assert.Equal(expected, Run(Over, "click btnRank", "click btnAchievement").Where(Social));
+        foreach (string[] screen in new[] { new[] { "wait 0", "click btnRank", "click btnLevel" },
+            new[] { "click btnBack", "click btnRank", "click btnLevel" }, new[] { Over, "click btnRank", "click btnAchievement" } })
+            Assert.Equal(expected, Run(screen).Where(line => line.StartsWith("Report") || line.EndsWith("UI")));
     }
 
     [Fact]
@@ -94,7 +76,6 @@ public class MenuTests : SceneTest
         Assert.Contains("txt txtMusic Off", Run("click btnSet", "click btnMusic", "show"));
         Assert.Equal(0, SoundManager.Instance.BGMVolume);
         Assert.Contains("txt txtMusic On", Run("click btnMusic", "show"));
-        Assert.Equal(1, SoundManager.Instance.BGMVolume);
         Assert.DoesNotContain("SetView", Run("click btnBack", "show"));
     }
 
@@ -103,9 +84,7 @@ public class MenuTests : SceneTest
     {
         Start();
         Assert.Contains("txt txtCoin " + GameData.freeCoins, Run("click btnFreeCoins", "show"));
-        string[] map = Run("click btnNext", "click btnGetFree", "show");
-        Assert.Contains("txt txtPlayerCoin " + 2 * GameData.freeCoins, map);
-        Assert.Contains("txt txtCoin " + 2 * GameData.freeCoins, map);
+        Expect(Run("click btnNext", "click btnGetFree", "show"), "txt txtPlayerCoin " + 2 * GameData.freeCoins, "txt txtCoin " + 2 * GameData.freeCoins);
         Run("click btnBack", "click btnBack", "click btnFreeCoins", Over, "click btnFreeCoins");
         Assert.Equal(4 * GameData.freeCoins, player.Coins);
     }

@@ -17,8 +17,7 @@ public class OverTests : SceneTest
             won.SkipWhile(line => line != "OverView").Skip(1).TakeWhile(line => !line.StartsWith("btn")));
         Assert.Equal(1, Time.timeScale);
         string[] lost = Run("over false true 0 0 0 0 0 0 0 0 0", "show");
-        Assert.Contains("img imgLose", lost);
-        Assert.Contains("img imgTimeOver", lost);
+        Expect(lost, "img imgLose", "img imgTimeOver");
         Assert.DoesNotContain("img imgWin", lost);
     }
 
@@ -43,15 +42,9 @@ public class SavedStateTests
         File.WriteAllText(Path.Combine(folder, "PlayerPrefs.txt"), "Coins=20000\nmap1=0\n");
         Play(folder, "click btnSign0", "click btnNextCar", "click btnBuy", "click btnUpSpeed", "click btnShowColor", "click btnPaint1", "click btnApplyColor");
         string[] restarted = Play(folder, "click btnNextCar", "show", "click btnNext", "show");
-        Assert.Contains("txt txtCoin 13500", restarted);
-        Assert.Contains("txt txtTickets 1", restarted);
-        Assert.Contains("img imgSigned0", restarted);
-        Assert.Contains("btn btnSign1 shut", restarted);
-        Assert.Contains("txt txtCarName Coupe", restarted);
+        SceneTest.Expect(restarted, "txt txtCoin 13500", "txt txtTickets 1", "img imgSigned0", "btn btnSign1 shut", "txt txtCarName Coupe",
+            "txt txtSpeed 1", "car car1 RGBA(0.000, 0.000, 1.000, 1.000)", "txt txtMapID 2");
         Assert.DoesNotContain("img imgLock", restarted);
-        Assert.Contains("txt txtSpeed 1", restarted);
-        Assert.Contains("car car1 RGBA(0.000, 0.000, 1.000, 1.000)", restarted);
-        Assert.Contains("txt txtMapID 2", restarted);
     }
 
     // Runs the example in folder, as a user types the commands, and returns what it printed.

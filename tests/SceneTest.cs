@@ -8,8 +8,8 @@ using Xunit;
 
 /// <summary>
 /// Each test starts the menu scene as the example does and types the same commands. The game keeps
-/// static state, so the tests run one at a time, on a PlayerPrefs.txt in a folder of their own, and
-/// each sets the saved state it needs.
+/// static state, so the tests run one at a time on a PlayerPrefs.txt of their own, each setting the
+/// saved state it needs.
 /// </summary>
 public abstract class SceneTest
 {
@@ -37,9 +37,7 @@ public abstract class SceneTest
         Scene.Build();
     }
 
-    /// <summary>
-    /// Types the commands and returns the lines printed since the last call, the start's included.
-    /// </summary>
+    // Types the commands and returns the lines printed since the last call, the start's included.
     protected string[] Run(params string[] commands)
     {
         foreach (string command in commands)
@@ -49,20 +47,16 @@ public abstract class SceneTest
         return lines;
     }
 
+    public static void Expect(string[] output, params string[] lines)
+    {
+        foreach (string line in lines)
+            Assert.Contains(line, output);
+    }
+
     // What the race does: the first count maps are unlocked.
     protected void UnlockMaps(int count)
     {
         for (int i = 0; i < MapManager.Instance.mapList.Count; i++)
             PreviewLabs.PlayerPrefs.SetInt("map" + i, i < count ? 0 : 1);
-    }
-
-    protected void SignedAt(DateTime time)
-    {
-        player.Year = time.Year;
-        player.Month = time.Month;
-        player.Day = time.Day;
-        player.Hour = time.Hour;
-        player.Minute = time.Minute;
-        player.Second = time.Second;
     }
 }
