@@ -13,30 +13,29 @@ namespace PreviewLabs
         static Dictionary<string, string> values;
         static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
 
-        static string Get(string key)
-        {
-            if (values == null)
-                values = File.Exists(FilePath) ? File.ReadLines(FilePath).Select(line => line.Split('=', 2)).ToDictionary(kv => kv[0], kv => kv[1])
-                    : new Dictionary<string, string>();
-            string value;
-            return values.TryGetValue(key, out value) ? value : null;
-        }
+        static Dictionary<string, string> Values => values ?? (values = File.Exists(FilePath)
+            ? File.ReadLines(FilePath).Select(line => line.Split('=', 2)).ToDictionary(kv => kv[0], kv => kv[1]) : new Dictionary<string, string>());
 
         static void Set(string key, string value)
         {
-            Get(key);
-            values[key] = value;
+            Values[key] = value;
             File.WriteAllLines(FilePath, values.Select(kv => kv.Key + "=" + kv.Value));
         }
 
-        public static int GetInt(string key, int defaultValue) => Get(key) == null ? defaultValue : int.Parse(Get(key));
+        public static int GetInt(string key, int defaultValue)
+        {
+            string value;
+            return Values.TryGetValue(key, out value) ? int.Parse(value) : defaultValue;
+        }
+
         public static void SetInt(string key, int value) => Set(key, value.ToString());
 
         public static Color GetColor(string key, Color defaultValue)
         {
-            if (Get(key) == null)
+            string value;
+            if (!Values.TryGetValue(key, out value))
                 return defaultValue;
-            float[] c = Get(key).Split(',').Select(part => float.Parse(part, CultureInfo.InvariantCulture)).ToArray();
+            float[] c = value.Split(',').Select(part => float.Parse(part, CultureInfo.InvariantCulture)).ToArray();
             return new Color(c[0], c[1], c[2], c[3]);
         }
 
