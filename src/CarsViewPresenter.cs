@@ -441,6 +441,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.UpdateCoin();
                 break;
         }
+        UpdateTickets();
     }
 
     public void ShowSign()
