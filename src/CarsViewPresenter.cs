@@ -74,16 +74,15 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 // Preview only. The colour goes on the model and into currentColor, but it is not
                 // stored on the car until ApplyColor charges for it.
                 Color mcolor = (Color)o;
-                playShare.bodyMaterial.SetColor("_DiffuseColor", (Color)mcolor);
-                CarManager.Instance.currentColor = (Color)o;
+                playShare.bodyMaterial.SetColor("_DiffuseColor", mcolor);
+                CarManager.Instance.currentColor = mcolor;
                 break;
             case ViewEvent.ApplyColor:
                 ApplyColor();
                 break;
             case ViewEvent.Upgrade:
                 // o is the upgrade index 0..3 as mapped in Upgrade. Other values do nothing.
-                int i = (int)o;
-                Upgrade(i);
+                Upgrade((int)o);
                 break;
             case ViewEvent.Bonus:
                 BonusStart();
@@ -108,8 +107,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 break;
             case ViewEvent.Sign:
                 // o is the sign-in reward index 0..6 as mapped in GetSignAward.
-                int day = (int)o;
-                GetSignAward(day);
+                GetSignAward((int)o);
                 break;
         }
         // Runs after every event, including ones that no case handles.
@@ -153,7 +151,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
 
     public void ShowCarColor()
     {
-        playShare.bodyMaterial.SetColor("_DiffuseColor", ((CarManager.Instance.currentCar).color));
+        playShare.bodyMaterial.SetColor("_DiffuseColor", CarManager.Instance.currentCar.color);
         CarManager.Instance.currentColor = CarManager.Instance.currentCar.color;
     }
 
@@ -346,7 +344,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
             // Stored under the car's name, so two cars that share a name share a saved colour.
             PreviewLabs.PlayerPrefs.SetColor(CarManager.Instance.currentCar.name, CarManager.Instance.currentColor);
             UpdateCoin();
-            CarManager.Instance.currentCar.color = (Color)CarManager.Instance.currentColor;
+            CarManager.Instance.currentCar.color = CarManager.Instance.currentColor;
             ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Success");
             ViewComponent.OnBtnShowColor();
         }

@@ -22,8 +22,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.ShowPanel();
                 break;
             case ViewEvent.SelectedMap:
-                int mapid = (int)o;
-                SelectedMap(mapid);
+                SelectedMap((int)o);
                 break;
             case ViewEvent.FreeCoins:
                 GameManager.GetFreeCoint();
